@@ -1161,6 +1161,12 @@ namespace P_GUI
                 }
             }
 
+            if (pEditorCalculations != null)
+            {
+                // Answered or forced: FormClosing must not ask again.
+                pEditorCalculations->SetDirty(false);
+            }
+
             Close();
 
             return true;
