@@ -47,8 +47,10 @@ namespace P_GUI
             visualisationPanel.Resize += new System.EventHandler(this.visualisationPanel_Resize);
             visualisationPanel_Resize(this, EventArgs.Empty);
 
+            // Mono sizes a drop-down before its DropDown event: the lists are filled before the first one.
             m_sSearchString = "";
             interpolationComboBox_UpdateDropBox();
+            cameraComboBox_DropDown(this, EventArgs.Empty);
         }
 
         #endregion Constructor
