@@ -22,6 +22,9 @@ namespace P_IOLibCpp
 
     public static unsafe class PR_Renderer
     {
+        /// <summary> When the program started: the demo's time 0.</summary>
+        private static readonly DateTime m_StartTime = Process.GetCurrentProcess().StartTime;
+
         /// <summary> The current demo time in seconds. </summary>
         /// 
         public static float GetCurrentTime()
@@ -33,7 +36,7 @@ namespace P_IOLibCpp
             uint i;
 
             pXmlPaths = ModuleCSharp.toPointerXmlPaths(ModuleC.GetXmlPaths());
-            fTime = (float)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalSeconds;
+            fTime = (float)(DateTime.Now - m_StartTime).TotalSeconds;
             if (pXmlPaths == null || pXmlPaths->cameraCount == 0)
             {
                 return fTime;
