@@ -79,9 +79,12 @@ namespace P_GUI.Tests
         /// 
         private static String[] AnswerCreate(PG_InterpolationEditorDialog p_pDialog)
         {
-            System.Collections.Generic.List<String> asAsked = TestDialog.AnswerMessageBox(DialogResult.OK);
+            System.Collections.Generic.List<String> asAsked = new System.Collections.Generic.List<String>();
 
-            p_pDialog.Raise("cameraCreateButton_Click", EventArgs.Empty);
+            using (TestDialog.AnswerMessageBox(DialogResult.OK, asAsked))
+            {
+                p_pDialog.Raise("cameraCreateButton_Click", EventArgs.Empty);
+            }
 
             return asAsked.ToArray();
         }

@@ -145,12 +145,14 @@ namespace P_GUI.Tests
         public void ClosingWithChangesAsksAndYesSavesThenTheManagerLetsGo()
         {
             PG_InterpolationEditorDialog pDialog = TestDialog.Open();
-            System.Collections.Generic.List<String> asAsked;
+            System.Collections.Generic.List<String> asAsked = new System.Collections.Generic.List<String>();
 
             pDialog.Get<ComboBox>("interpolationComboBox").SelectedItem = "light orbit";
             pDialog.Get<TextBox>("startTimeTextBox").Text = "2";
-            asAsked = TestDialog.AnswerMessageBox(DialogResult.Yes);
-            pDialog.Close();
+            using (TestDialog.AnswerMessageBox(DialogResult.Yes, asAsked))
+            {
+                pDialog.Close();
+            }
 
             Assert.Equal(new[] { "Unsaved Data Warning" }, asAsked);
             Assert.Contains("start=\"2\"", File.ReadAllText(TestDialog.PathsFile));
@@ -162,6 +164,7 @@ namespace P_GUI.Tests
         {
             PG_InterpolationEditorDialog pDialog = TestDialog.Open();
             ComboBox pComboBox = pDialog.Get<ComboBox>("interpolationComboBox");
+            System.Collections.Generic.List<String> asAsked = new System.Collections.Generic.List<String>();
 
             pComboBox.SelectedItem = "light orbit";
             ModuleC.AddInterpolation(PU_VertexInterpolation.Create("added", 0, 1, 0));
@@ -171,7 +174,11 @@ namespace P_GUI.Tests
             Assert.Contains("added", pComboBox.Items.Cast<String>());
 
             pDialog.Get<TextBox>("startTimeTextBox").Text = "3";
-            Assert.True(pDialog.CloseInterpolationEditorDialog(true));
+            using (TestDialog.AnswerMessageBox(DialogResult.Cancel, asAsked))
+            {
+                Assert.True(pDialog.CloseInterpolationEditorDialog(true));
+            }
+            Assert.Empty(asAsked);
             Assert.True(pDialog.IsDisposed);
             Assert.DoesNotContain("start=\"3\"", File.ReadAllText(TestDialog.PathsFile));
         }

@@ -102,11 +102,10 @@ namespace P_GUI.Tests
             return iCount;
         }
 
-        /// <summary> Answers the next message box with p_Result; the returned list gets its caption. </summary>
+        /// <summary> Answers the next message box with p_Result and adds its caption to p_asCaptions, until the returned timer is disposed. </summary>
         /// 
-        public static System.Collections.Generic.List<String> AnswerMessageBox(DialogResult p_Result)
+        public static Timer AnswerMessageBox(DialogResult p_Result, System.Collections.Generic.List<String> p_asCaptions)
         {
-            System.Collections.Generic.List<String> asCaptions = new System.Collections.Generic.List<String>();
             Timer pTimer = new Timer();
 
             pTimer.Interval = 50;
@@ -117,14 +116,14 @@ namespace P_GUI.Tests
                     if (pForm.Modal)
                     {
                         pTimer.Stop();
-                        asCaptions.Add(pForm.Text);
+                        p_asCaptions.Add(pForm.Text);
                         pForm.DialogResult = p_Result;
                     }
                 }
             };
             pTimer.Start();
 
-            return asCaptions;
+            return pTimer;
         }
 
         /// <summary> A left, right or middle mouse event at (p_iX, p_iY), or a wheel turn of p_iDelta. </summary>
