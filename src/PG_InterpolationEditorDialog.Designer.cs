@@ -890,8 +890,8 @@ namespace P_GUI
         /// <summary> When the visualisation panel needs repainting. </summary>
         /// 
         private void visualisationPanel_Paint(
-            Object A_0,
-            System.Windows.Forms.PaintEventArgs A_1
+            Object sender,
+            System.Windows.Forms.PaintEventArgs e
         )
         {
             m_pVisualisationBufferedGraphics.Render();
@@ -904,8 +904,8 @@ namespace P_GUI
         /// <summary> For the auto completion text of the interpolation combo box. </summary>
         /// 
         private void interpolationComboBox_TextUpdate(
-            Object A_0,
-            EventArgs A_1
+            Object sender,
+            EventArgs e
         )
         {
             int iSelectionStart;
@@ -924,7 +924,7 @@ namespace P_GUI
 
         /// <summary> Event for when the dropdown menu is shown. </summary>
         /// 
-        private void interpolationComboBox_DropDown(object A_0, EventArgs A_1)
+        private void interpolationComboBox_DropDown(object sender, EventArgs e)
         {
             interpolationComboBox_UpdateDropBox();
         }
@@ -1012,14 +1012,14 @@ namespace P_GUI
         /// <summary> Callback for when the splines are turned on or off. </summary>
         /// 
         private void splineCheckBox_CheckedChanged(
-            Object A_0,
-            System.EventArgs A_1
+            Object sender,
+            System.EventArgs e
         )
         {
             UpdateVisualisation(true);
         }
 
-        unsafe private void zoomExtendsButton_Click(Object A_0, System.EventArgs A_1)
+        unsafe private void zoomExtendsButton_Click(Object sender, System.EventArgs e)
         {
             if (m_pEditorCalculations != null)
             {
@@ -1038,7 +1038,7 @@ namespace P_GUI
         #region PG_InterpolationEditorDialog EventHandlers
 
         unsafe private void PG_InterpolationEditorDialog_FormClosing(
-            Object __unnamed000,
+            Object sender,
             System.Windows.Forms.FormClosingEventArgs e
         )
         {
@@ -1073,7 +1073,7 @@ namespace P_GUI
 
         unsafe private void PG_InterpolationEditorDialog_FormClosed(
             Object sender,
-            System.Windows.Forms.FormClosedEventArgs __unnamed001
+            System.Windows.Forms.FormClosedEventArgs e
         )
         {
             PG_InterpolationEditorDialogManager* pInterpolationEditorDialogManager;
@@ -1181,7 +1181,7 @@ namespace P_GUI
 
         /// <summary> cameraZoomExtendsButton_Click. </summary>
         /// 
-        unsafe public void cameraZoomExtendsButton_Click(Object A_0, EventArgs A_1)
+        unsafe public void cameraZoomExtendsButton_Click(Object sender, EventArgs e)
         {
             PG_EditorCalculations* pEditorCalculations;
 
@@ -1196,28 +1196,28 @@ namespace P_GUI
 
         /// <summary> samplePosButton1_Click. </summary>
         /// 
-        public void samplePosButton1_Click(Object A_0, EventArgs A_1)
+        public void samplePosButton1_Click(Object sender, EventArgs e)
         {
             cameraNewStartPosTextBox.Text = SampleCurrentCameraPosition();
         }
 
         /// <summary> samplePosButton2_Click. </summary>
         /// 
-        public void samplePosButton2_Click(Object A_0, EventArgs A_1)
+        public void samplePosButton2_Click(Object sender, EventArgs e)
         {
             cameraNewEndPosTextBox.Text = SampleCurrentCameraPosition();
         }
 
         /// <summary> samplePosButton3_Click. </summary>
         /// 
-        public void samplePosButton3_Click(Object A_0, EventArgs A_1)
+        public void samplePosButton3_Click(Object sender, EventArgs e)
         {
             cameraNewTargetStartPosTextBox.Text = SampleCurrentCameraPosition();
         }
 
         /// <summary> samplePosButton4_Click. </summary>
         /// 
-        public void samplePosButton4_Click(Object A_0, EventArgs A_1)
+        public void samplePosButton4_Click(Object sender, EventArgs e)
         {
 
             cameraNewTargetEndPosTextBox.Text = SampleCurrentCameraPosition();
@@ -1269,10 +1269,10 @@ namespace P_GUI
         /// 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected sealed override void Dispose(
-            [MarshalAs(UnmanagedType.U1)] bool A_0
+            [MarshalAs(UnmanagedType.U1)] bool disposing
         )
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

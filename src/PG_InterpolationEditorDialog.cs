@@ -59,7 +59,7 @@ namespace P_GUI
 
         /// <summary> Allocates the buffered graphics in the panel's size and redraws. </summary>
         /// 
-        private void visualisationPanel_Resize(Object A_0, EventArgs A_1)
+        private void visualisationPanel_Resize(Object sender, EventArgs e)
         {
             if (m_pVisualisationBufferedGraphics != null)
             {
@@ -214,7 +214,7 @@ namespace P_GUI
 
         /// <summary> Shows the chosen interpolation. </summary>
         /// 
-        unsafe private void interpolationComboBox_SelectedIndexChanged(Object A_0, EventArgs A_1)
+        unsafe private void interpolationComboBox_SelectedIndexChanged(Object sender, EventArgs e)
         {
             if (interpolationComboBox.SelectedIndex != -1)
             {
@@ -251,7 +251,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void startTimeTextBox_TextChanged(Object A_0, EventArgs A_1)
+        unsafe private void startTimeTextBox_TextChanged(Object sender, EventArgs e)
         {
             if (m_pCurrentVertexInterpolation != null)
             {
@@ -259,7 +259,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void startTimeTextBox_Leave(Object A_0, EventArgs A_1)
+        unsafe private void startTimeTextBox_Leave(Object sender, EventArgs e)
         {
             if (m_pCurrentVertexInterpolation != null)
             {
@@ -267,7 +267,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void endTimeTextBox_TextChanged(Object A_0, EventArgs A_1)
+        unsafe private void endTimeTextBox_TextChanged(Object sender, EventArgs e)
         {
             if (m_pCurrentVertexInterpolation != null)
             {
@@ -275,7 +275,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void endTimeTextBox_Leave(Object A_0, EventArgs A_1)
+        unsafe private void endTimeTextBox_Leave(Object sender, EventArgs e)
         {
             if (m_pCurrentVertexInterpolation != null)
             {
@@ -285,7 +285,7 @@ namespace P_GUI
 
         /// <summary> Writes every interpolation and camera back to the paths file. </summary>
         /// 
-        unsafe private void saveButton_Click(Object A_0, EventArgs A_1)
+        unsafe private void saveButton_Click(Object sender, EventArgs e)
         {
             ModuleC.SaveXmlPaths();
             m_pEditorCalculations->SetDirty(false);
@@ -295,7 +295,7 @@ namespace P_GUI
 
         #region Mouse EventHandlers
 
-        unsafe private void visualisationPanel_MouseDown(Object A_0, MouseEventArgs e)
+        unsafe private void visualisationPanel_MouseDown(Object sender, MouseEventArgs e)
         {
             m_pEditorCalculations->MouseDown(e.X, e.Y, GetButtonValue(e), splineXCheckBox.Checked, splineYCheckBox.Checked, splineZCheckBox.Checked);
             UpdateVisualisation(false);
@@ -303,7 +303,7 @@ namespace P_GUI
 
         /// <summary> Mouse moves and the wheel. </summary>
         /// 
-        unsafe private void visualisationPanel_MouseMove(Object A_0, MouseEventArgs e)
+        unsafe private void visualisationPanel_MouseMove(Object sender, MouseEventArgs e)
         {
             if (e.Delta != 0)
             {
@@ -316,7 +316,7 @@ namespace P_GUI
             UpdateVisualisation(false);
         }
 
-        unsafe private void visualisationPanel_MouseUp(Object A_0, MouseEventArgs e)
+        unsafe private void visualisationPanel_MouseUp(Object sender, MouseEventArgs e)
         {
             m_pEditorCalculations->MouseUp(GetButtonValue(e));
         }
@@ -327,7 +327,7 @@ namespace P_GUI
 
         /// <summary> Lists the cameras of the paths. </summary>
         /// 
-        unsafe private void cameraComboBox_DropDown(Object A_0, EventArgs A_1)
+        unsafe private void cameraComboBox_DropDown(Object sender, EventArgs e)
         {
             XmlPaths* pXmlPaths;
             uint i;
@@ -342,7 +342,7 @@ namespace P_GUI
 
         /// <summary> Makes the chosen camera the current one and lists its interpolations. </summary>
         /// 
-        unsafe private void cameraComboBox_SelectedIndexChanged(Object A_0, EventArgs A_1)
+        unsafe private void cameraComboBox_SelectedIndexChanged(Object sender, EventArgs e)
         {
             if (cameraComboBox.SelectedIndex == -1)
             {
@@ -369,7 +369,7 @@ namespace P_GUI
             cameraDebugStringTextBox.Text = m_pCurrentAnimatedCamera->GetDebugString(m_pNumberFormat);
         }
 
-        unsafe private void cameraInterpolationComboBox_SelectedIndexChanged(Object A_0, EventArgs A_1)
+        unsafe private void cameraInterpolationComboBox_SelectedIndexChanged(Object sender, EventArgs e)
         {
             if (cameraInterpolationComboBox.SelectedIndex != -1)
             {
@@ -377,7 +377,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void cameraStartTimeTextBox_TextChanged(Object A_0, EventArgs A_1)
+        unsafe private void cameraStartTimeTextBox_TextChanged(Object sender, EventArgs e)
         {
             if (m_pCurrentAnimatedCamera != null)
             {
@@ -385,7 +385,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void cameraStartTimeTextBox_Leave(Object A_0, EventArgs A_1)
+        unsafe private void cameraStartTimeTextBox_Leave(Object sender, EventArgs e)
         {
             if (m_pCurrentAnimatedCamera != null)
             {
@@ -393,7 +393,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void cameraEndTimeTextBox_TextChanged(Object A_0, EventArgs A_1)
+        unsafe private void cameraEndTimeTextBox_TextChanged(Object sender, EventArgs e)
         {
             if (m_pCurrentAnimatedCamera != null)
             {
@@ -401,7 +401,7 @@ namespace P_GUI
             }
         }
 
-        unsafe private void cameraEndTimeTextBox_Leave(Object A_0, EventArgs A_1)
+        unsafe private void cameraEndTimeTextBox_Leave(Object sender, EventArgs e)
         {
             if (m_pCurrentAnimatedCamera != null)
             {
@@ -409,14 +409,14 @@ namespace P_GUI
             }
         }
 
-        private void cameraSaveButton_Click(Object A_0, EventArgs A_1)
+        private void cameraSaveButton_Click(Object sender, EventArgs e)
         {
-            saveButton_Click(A_0, A_1);
+            saveButton_Click(sender, e);
         }
 
         /// <summary> Creates a camera that moves on straight lines, from the fields of the new camera group. </summary>
         /// 
-        unsafe private void cameraCreateButton_Click(Object A_0, EventArgs A_1)
+        unsafe private void cameraCreateButton_Click(Object sender, EventArgs e)
         {
             float* pPositions = stackalloc float[12];
             float fStartTime;
