@@ -112,25 +112,20 @@ namespace P_GUI
         /// 
         unsafe private void CleanUpDynamicAttributes()
         {
-            System.IDisposable pVisualisationBufferedGraphics;
-            PG_EditorCalculations* pEditorCalculations;
-
             if (components != null)
             {
                 components.Dispose();
             }
 
-            pVisualisationBufferedGraphics = m_pVisualisationBufferedGraphics;
-            if (pVisualisationBufferedGraphics != null)
+            if (m_pVisualisationBufferedGraphics != null)
             {
-                pVisualisationBufferedGraphics.Dispose();
+                m_pVisualisationBufferedGraphics.Dispose();
             }
 
-            pEditorCalculations = m_pEditorCalculations;
-            if (pEditorCalculations != null)
+            if (m_pEditorCalculations != null)
             {
-                PG_EditorCalculations.@delete(pEditorCalculations);
-                ModuleCSharp.delete_((void*)pEditorCalculations);
+                PG_EditorCalculations.@delete(m_pEditorCalculations);
+                ModuleCSharp.delete_(m_pEditorCalculations);
             }
             m_pEditorCalculations = null;
         }
@@ -1042,14 +1037,12 @@ namespace P_GUI
             System.Windows.Forms.FormClosingEventArgs e
         )
         {
-            PG_EditorCalculations* pEditorCalculations;
             DialogResult r;
 
-            pEditorCalculations = m_pEditorCalculations;
             if (
                 m_pCurrentVertexInterpolation != null &&
-                pEditorCalculations != null &&
-                pEditorCalculations -> IsDirty()
+                m_pEditorCalculations != null &&
+                m_pEditorCalculations -> IsDirty()
             )
             {
                 r = MessageBox.Show(
@@ -1076,12 +1069,9 @@ namespace P_GUI
             System.Windows.Forms.FormClosedEventArgs e
         )
         {
-            PG_InterpolationEditorDialogManager* pInterpolationEditorDialogManager;
-
-            pInterpolationEditorDialogManager = m_pInterpolationEditorDialogManager;
-            if (pInterpolationEditorDialogManager != null)
+            if (m_pInterpolationEditorDialogManager != null)
             {
-                pInterpolationEditorDialogManager->ShutDown((PG_InterpolationEditorDialog)sender);
+                m_pInterpolationEditorDialogManager->ShutDown((PG_InterpolationEditorDialog)sender);
             }
         }
 
@@ -1134,13 +1124,11 @@ namespace P_GUI
             [MarshalAs(UnmanagedType.U1)] bool p_bForceShutdown
         )
         {
-            PG_EditorCalculations* pEditorCalculations;
             DialogResult r;
 
-            pEditorCalculations = m_pEditorCalculations;
             if (
                 !p_bForceShutdown && m_pCurrentVertexInterpolation != null &&
-                pEditorCalculations != null && pEditorCalculations -> IsDirty()
+                m_pEditorCalculations != null && m_pEditorCalculations -> IsDirty()
             )
             {
                 r = MessageBox.Show(
@@ -1161,10 +1149,10 @@ namespace P_GUI
                 }
             }
 
-            if (pEditorCalculations != null)
+            if (m_pEditorCalculations != null)
             {
                 // Answered or forced: FormClosing must not ask again.
-                pEditorCalculations->SetDirty(false);
+                m_pEditorCalculations->SetDirty(false);
             }
 
             Close();
@@ -1183,12 +1171,9 @@ namespace P_GUI
         /// 
         unsafe public void cameraZoomExtendsButton_Click(Object sender, EventArgs e)
         {
-            PG_EditorCalculations* pEditorCalculations;
-
-            pEditorCalculations = m_pEditorCalculations;
-            if (pEditorCalculations != null)
+            if (m_pEditorCalculations != null)
             {
-                pEditorCalculations->ZoomToExtends(true, true, true);
+                m_pEditorCalculations->ZoomToExtends(true, true, true);
             }
 
             UpdateVisualisation(false);

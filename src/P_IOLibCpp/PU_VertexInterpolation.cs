@@ -82,7 +82,6 @@ namespace P_IOLibCpp
         /// 
         public float GetValue(float p_fTime, int p_iAxis)
         {
-            PU_ControlPoint* pPoints;
             float fV0;
             float fV1;
             float fV2;
@@ -90,32 +89,31 @@ namespace P_IOLibCpp
             float fU;
             uint i;
 
-            pPoints = points;
             if (count == 0)
             {
                 return 0.0f;
             }
-            if (p_fTime <= pPoints[0].t)
+            if (p_fTime <= points[0].t)
             {
-                return (&pPoints[0].x)[p_iAxis];
+                return (&points[0].x)[p_iAxis];
             }
-            if (p_fTime >= pPoints[count - 1].t)
+            if (p_fTime >= points[count - 1].t)
             {
-                return (&pPoints[count - 1].x)[p_iAxis];
+                return (&points[count - 1].x)[p_iAxis];
             }
 
             i = 0;
-            while (pPoints[i + 1].t <= p_fTime)
+            while (points[i + 1].t <= p_fTime)
             {
                 i++;
             }
 
             // Missing neighbours at the ends are mirrored, so two points give a straight line.
-            fU = (p_fTime - pPoints[i].t) / (pPoints[i + 1].t - pPoints[i].t);
-            fV1 = (&pPoints[i].x)[p_iAxis];
-            fV2 = (&pPoints[i + 1].x)[p_iAxis];
-            fV0 = i > 0 ? (&pPoints[i - 1].x)[p_iAxis] : 2.0f * fV1 - fV2;
-            fV3 = i + 2 < count ? (&pPoints[i + 2].x)[p_iAxis] : 2.0f * fV2 - fV1;
+            fU = (p_fTime - points[i].t) / (points[i + 1].t - points[i].t);
+            fV1 = (&points[i].x)[p_iAxis];
+            fV2 = (&points[i + 1].x)[p_iAxis];
+            fV0 = i > 0 ? (&points[i - 1].x)[p_iAxis] : 2.0f * fV1 - fV2;
+            fV3 = i + 2 < count ? (&points[i + 2].x)[p_iAxis] : 2.0f * fV2 - fV1;
 
             return 0.5f * (
                 2.0f * fV1 +
