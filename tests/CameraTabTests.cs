@@ -7,7 +7,7 @@ using Xunit;
 
 namespace P_GUI.Tests
 {
-    /// <summary> Jobs 11 to 13: choosing and editing a camera, creating one, sampling the renderer's camera. </summary>
+    /// <summary> The Camera tab: choosing and editing a camera, creating one, sampling the renderer's camera. </summary>
     /// 
     public unsafe class CameraTabTests
     {

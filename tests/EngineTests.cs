@@ -4,7 +4,7 @@ using Xunit;
 
 namespace P_GUI.Tests
 {
-    /// <summary> The rules the jobs rest on: the value at a time, the view transform, picking, dragging, panning, zooming. </summary>
+    /// <summary> The engine rules the dialog rests on: the value at a time, the view transform, picking, dragging, panning, zooming. </summary>
     /// 
     public unsafe class EngineTests
     {

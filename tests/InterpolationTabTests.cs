@@ -8,7 +8,7 @@ using Xunit;
 
 namespace P_GUI.Tests
 {
-    /// <summary> Jobs 1 to 10: start, the interpolation list, viewing, editing, saving and closing. </summary>
+    /// <summary> The Interpolations tab: start, the interpolation list, viewing, editing, saving and closing. </summary>
     /// 
     public unsafe class InterpolationTabTests
     {
